@@ -30,8 +30,8 @@ namespace Verse
 	public class ThingWithComps : Thing
 	{
 		List<ThingComp> comps;
-		public T GetComp<T>() => (comps = comps ?? def.comps.Select(p => (ThingComp)Activator.CreateInstance(p.compClass)).ToList())
-			.Select(c => { c.parent = this; return c; }).OfType<T>().FirstOrDefault();
+		public T GetComp<T>() => (comps = comps ?? def.comps.Select(p => (ThingComp)Activator.CreateInstance(p.compClass))
+			.Select(c => { c.parent = this; return c; }).ToList()).OfType<T>().FirstOrDefault();
 	}
 
 	public class Scribe_Values
