@@ -50,7 +50,7 @@ namespace DragonsAutoconsumeAmbrosia
 	public class JobGiver_AutoConsumeDraconicAmbrosia : ThinkNode_JobGiver
 	{
 		private static ThingDef draconicAmbrosiaDef;
-		private static HediffDef draconicAgingDef;
+		private static HediffDef strongDraconicDrugDef;
 		private static bool defLookedUp;
 
 		private static void LookupDefs()
@@ -63,7 +63,7 @@ namespace DragonsAutoconsumeAmbrosia
 			// Set before the lookups, so they run only on the first call.
 			defLookedUp = true;
 			draconicAmbrosiaDef = DefDatabase<ThingDef>.GetNamed("DraconicAmbrosia");
-			draconicAgingDef = DefDatabase<HediffDef>.GetNamed("StrongDraconicDrug");
+			strongDraconicDrugDef = DefDatabase<HediffDef>.GetNamed("StrongDraconicDrug");
 		}
 
 		public override Job TryGiveJob(Pawn pawn)
@@ -83,7 +83,7 @@ namespace DragonsAutoconsumeAmbrosia
 
 			LookupDefs();
 
-			if (pawn.health.hediffSet.HasHediff(draconicAgingDef))
+			if (pawn.health.hediffSet.HasHediff(strongDraconicDrugDef))
 			{
 				return null;
 			}
