@@ -3,7 +3,6 @@
  * ignores the assembly name.
  */
 using System;
-using System.Runtime.CompilerServices;
 
 namespace System.Runtime.CompilerServices
 {
